@@ -68,8 +68,8 @@ namespace ConnectionSrt
                 if (index == 0)
                 {
                     var ipPort = config.Split(',');
-                    parameters += ipPort[0].ToString().Replace("Data Source=", "") + ",";
-                    parameters += ipPort[1].ToString() + ",";
+                    parameters += ipPort[0].Replace("Data Source=", "") + ",";
+                    parameters += ipPort[1] + ",";
                 }
                 // Initial Catalog=DBName
                 if (index == 2)
